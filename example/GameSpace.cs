@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public static class GameSpace {
     static GameObject Place(string name, GameObject parent, float x, float y, float z) {
@@ -21,6 +22,18 @@ public static class GameSpace {
         var o = Place(name, parent, x, y, z);
         o.SetActive(false);
         return o;
+    }
+
+    public static void Start() {
+        SceneManager.scenes["GameSpace"] = Build;
+        new GameObject("Menu").AddComponent<MainMenu>().StartGame();
+    }
+
+    public static void Play(float h, float v, float mouseX, float mouseY, bool button, float frames) {
+        (Input.axes["Horizontal"], Input.axes["Vertical"], Input.axes["Mouse X"], Input.axes["Mouse Y"], Input.button) = (h, v, mouseX, mouseY, button);
+        for (int i = 0; i < frames; i++) {
+            Engine.Frame();
+        }
     }
 
     public static void Build() {

@@ -2,10 +2,8 @@ using System;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
-SceneManager.scenes["GameSpace"] = GameSpace.Build;
-new GameObject("Menu").AddComponent<MainMenu>().StartGame();
+GameSpace.Start();
 var state = GameObject.Find("System").GetComponent<MainState>();
 var camera = state.character.GetComponent<CharacterInput>().CameraObject;
 var door = GameObject.Find("Door").GetComponent<DoorEffect>();
@@ -15,10 +13,7 @@ while ((line = Console.ReadLine()) != null) {
     if (v.Length < 6) {
         continue;
     }
-    (Input.axes["Horizontal"], Input.axes["Vertical"], Input.axes["Mouse X"], Input.axes["Mouse Y"], Input.button) = (v[0], v[1], v[2], v[3], v[4] == 1);
-    for (int i = 0; i < v[5]; i++) {
-        Engine.Frame();
-    }
+    GameSpace.Play(v[0], v[1], v[2], v[3], v[4] == 1, v[5]);
     var hidden = Engine.objects.Where(o => !o.activeInHierarchy).Select(o => o.name);
     Console.WriteLine($"at {state.character.transform.position} facing {camera.transform.forward} {state.currentState} electric {state.electric} locket {state.locket} blanket {state.blanket} door {door.doorAccum} world up {state.worldHousing.transform.up} hidden: {string.Join(", ", hidden)}");
 }

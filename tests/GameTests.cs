@@ -1,7 +1,6 @@
 using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class GameTests {
@@ -11,21 +10,14 @@ public class GameTests {
 
     public GameTests() {
         System.Console.SetOut(console);
-        (Input.button, Cursor.lockState) = (false, CursorLockMode.None);
-        Input.axes.Clear();
-        SceneManager.scenes["GameSpace"] = GameSpace.Build;
-        new GameObject("Menu").AddComponent<MainMenu>().StartGame();
-        Engine.Frame();
+        Cursor.lockState = CursorLockMode.None;
+        GameSpace.Start();
+        Run(1);
         state = GameObject.Find("System").GetComponent<MainState>();
         player = state.character.transform;
     }
 
-    void Run(int frames, float h = 0, float v = 0, float mouseX = 0, float mouseY = 0, bool button = false) {
-        (Input.axes["Horizontal"], Input.axes["Vertical"], Input.axes["Mouse X"], Input.axes["Mouse Y"], Input.button) = (h, v, mouseX, mouseY, button);
-        for (int i = 0; i < frames; i++) {
-            Engine.Frame();
-        }
-    }
+    static void Run(int frames, float h = 0, float v = 0, float mouseX = 0, float mouseY = 0, bool button = false) => GameSpace.Play(h, v, mouseX, mouseY, button, frames);
 
     void Enter(string trigger) {
         player.position = GameObject.Find(trigger).transform.position;
