@@ -23,11 +23,13 @@ namespace UnityEngine {
                 body.transform.position += body.velocity * Time.deltaTime;
                 body.velocity *= Math.Max(0, 1 - body.drag * Time.deltaTime);
                 var now = Active<Collider>().Where(c => c.isTrigger && c.Contains(body.transform.position)).ToList();
-                foreach (var script in body.gameObject.components.OfType<MonoBehaviour>()) {
-                    now.Except(body.inside).ToList().ForEach(c => Send(script, "OnTriggerEnter", c));
-                    body.inside.Except(now).ToList().ForEach(c => Send(script, "OnTriggerExit", c));
-                }
+                var entered = now.Except(body.inside).ToList();
+                var left = body.inside.Except(now).ToList();
                 body.inside = new HashSet<Collider>(now);
+                foreach (var script in body.gameObject.components.OfType<MonoBehaviour>()) {
+                    entered.ForEach(c => Send(script, "OnTriggerEnter", c));
+                    left.ForEach(c => Send(script, "OnTriggerExit", c));
+                }
             }
             Active<MonoBehaviour>().ForEach(s => Send(s, "Update"));
             Input.buttonBefore = Input.button;

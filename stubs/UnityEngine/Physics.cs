@@ -35,9 +35,10 @@ namespace UnityEngine {
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) => Raycast(origin, direction, out _, maxDistance, layerMask);
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) {
             hitInfo = new RaycastHit();
-            foreach (var collider in Engine.Active<Collider>()) {
-                float distance = collider.Hit(origin, direction.normalized);
-                if ((layerMask & 1 << collider.gameObject.layer) != 0 && distance <= maxDistance) {
+            var along = direction.normalized;
+            foreach (var collider in Engine.Active<Collider>().FindAll(c => (layerMask & 1 << c.gameObject.layer) != 0)) {
+                float distance = collider.Hit(origin, along);
+                if (distance <= maxDistance) {
                     maxDistance = distance;
                     hitInfo.transform = collider.transform;
                 }
