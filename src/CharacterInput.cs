@@ -70,7 +70,6 @@ protected void HandleRotation() {
 vRotateMagnitude = 0f;
 rotateMagnitude = 0f;
 rotateState = false;
-rotateMagnitude = 0f;
 if (Input.GetAxis("Mouse X") != 0)
 {
 rotateMagnitude = Input.GetAxis("Mouse X");
