@@ -17,7 +17,7 @@ UIEffect.SetActive(true);
 }
 if (Input.GetMouseButtonDown(0) && Vector3.Distance(character.transform.position, transform.position) <= distanceThreshold) {
 gameObject.SetActive(false);
-UnityEngine.Debug.Log("electric pickup sound");
+Debug.Log("electric pickup sound");
 system.electric = true;
 if (!soundPlayed) {
 sound.Play();

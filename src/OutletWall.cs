@@ -10,7 +10,7 @@ public bool istriggered;
 public override void TriggerEvent()
 {
 if (!istriggered) {
-UnityEngine.Debug.Log("outletAppeared");
+Debug.Log("outletAppeared");
 appearingWall.SetActive(true);
 istriggered = true;
 wallOffset = appearingWall.transform.position - character.transform.position;

@@ -13,7 +13,7 @@ UIEffect.SetActive(true);
 }
 if (Input.GetMouseButtonDown(0) && Vector3.Distance(character.transform.position, transform.position) <= distanceThreshold) {
 gameObject.SetActive(false);
-UnityEngine.Debug.Log("rope pickup sound");
+Debug.Log("rope pickup sound");
 system.blanket = true;
 }
 
