@@ -55,7 +55,7 @@ if (roatateAccum >= 180) {
 rotating = false;
 } else {
 roatateAccum += Time.deltaTime * flipSpeed;
-worldHousing.transform.RotateAround(rotateRef, transform.right, Time.deltaTime * (flipSpeed));
+worldHousing.transform.RotateAround(rotateRef, transform.right, Time.deltaTime * flipSpeed);
 }
 }
 if (rotatingB) {
